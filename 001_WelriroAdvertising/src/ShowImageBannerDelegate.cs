@@ -1,0 +1,7 @@
+namespace Welriro.Advertising
+{
+    /// <summary>
+    /// Delegate used to show an image banner
+    /// </summary>
+	public delegate void ShowImageBannerDelegate(ImageBanner imgBanner);
+}
