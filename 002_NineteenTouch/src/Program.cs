@@ -18,7 +18,7 @@ namespace NineteenTouch
             // Program.HighScores in its constructor. The scores file sits in the executable's own
             // directory.
             Program.HighScores = new HighScores();
-            Program.HighScores.Load(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase), "scores.bin"));
+            Program.HighScores.Load(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "scores.bin"));
 
             Program.Settings = new Settings();
             Program.Settings.Load();

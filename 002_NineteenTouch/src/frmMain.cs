@@ -516,7 +516,7 @@ namespace NineteenTouch {
             // Settings and scores are saved to scores.bin next to the executable, after the form
             // is closed.
             Program.Settings.Save();
-            Program.HighScores.Save(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase), "scores.bin"));
+            Program.HighScores.Save(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "scores.bin"));
             Advertising.CancelAll();
             Application.Exit();
         }
@@ -542,6 +542,7 @@ namespace NineteenTouch {
                     ShowSolution(-1);
                     return;
                 }
+                _solutionIndex = 0;
                 ShowSolution(0);
             }
             else {

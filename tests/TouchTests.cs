@@ -1,0 +1,115 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Xunit;
+
+namespace NineteenTouch.Tests
+{
+    public class TouchTests
+    {
+        /// <summary>
+        /// A host showing three menu items of 40 px, one a row.
+        /// </summary>
+        private static TouchHost Show(out MenuTouchItem root)
+        {
+            Form form = new Form();
+            form.ClientSize = new System.Drawing.Size(300, 300);
+            TouchHost host = new TouchHost();
+            host.Dock = DockStyle.Fill;
+            form.Controls.Add(host);
+            root = new MenuTouchItem();
+            foreach (string text in new[] { "a", "b", "c" })
+                root.Items.Add(new MenuTouchItem(text));
+            host.DisplayItem = root;
+            form.Show();
+            host.Refresh();
+            return host;
+        }
+
+        [Fact]
+        public void ATapRaisesItemClickedWithTheIndexAndTheItemsClicked()
+        {
+            Ui.Run(delegate
+            {
+                MenuTouchItem root;
+                TouchHost host = Show(out root);
+                int index = -1;
+                MouseButtons button = MouseButtons.None;
+                host.ItemClicked += (sender, e) => index = e.ItemIndex;
+                root.Items[1].Clicked += (sender, e) => button = e.Button;
+                Ui.Touch(host, 10, 60, 10, 60);
+                Assert.Equal(1, index);
+                Assert.Equal(MouseButtons.Left, button);
+            });
+        }
+
+        [Fact]
+        public void AHoldReachesTheItemAsARightButtonClickOnly()
+        {
+            Ui.Run(delegate
+            {
+                MenuTouchItem root;
+                TouchHost host = Show(out root);
+                int taps = 0;
+                MouseButtons button = MouseButtons.None;
+                host.ItemClicked += (sender, e) => taps++;
+                root.Items[2].Clicked += (sender, e) => button = e.Button;
+                Ui.Call(host, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 10, 100, 0));
+                Ui.WaitFor(() => button == MouseButtons.Right);
+                Ui.Call(host, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 10, 100, 0));
+                Assert.Equal(0, taps);
+            });
+        }
+
+        [Fact]
+        public void ASidewaysSwipeRaisesScreenChangeWithItsDirection()
+        {
+            Ui.Run(delegate
+            {
+                MenuTouchItem root;
+                TouchHost host = Show(out root);
+                List<bool> directions = new List<bool>();
+                int taps = 0;
+                host.ScreenChange += (sender, e) => directions.Add(e.Direction);
+                host.ItemClicked += (sender, e) => taps++;
+                Ui.Touch(host, 20, 50, 200, 60);
+                Ui.Touch(host, 200, 50, 20, 60);
+                // Too short, and too steep, to be a swipe: these two are taps.
+                Ui.Touch(host, 20, 50, 90, 50);
+                Ui.Touch(host, 20, 10, 200, 100);
+                Assert.Equal(new[] { true, false }, directions);
+                Assert.Equal(2, taps);
+            });
+        }
+
+        [Fact]
+        public void AMenuItemWithChildrenSlidesToThem()
+        {
+            Ui.Run(delegate
+            {
+                MenuTouchItem root;
+                TouchHost host = Show(out root);
+                root.Items[0].Items.Add(new MenuTouchItem("child"));
+                Ui.Touch(host, 10, 20, 10, 20);
+                Ui.WaitFor(() => host.DisplayItem == root.Items[0]);
+            });
+        }
+
+        [Fact]
+        public void RemoveRangeAndRemoveAtIgnoreBadRangesAndKeepTotalHeight()
+        {
+            TouchItemsCollection items = new MenuTouchItem().Items;
+            for (int i = 0; i < 5; i++)
+                items.Add(new MenuTouchItem());
+            items.RemoveRange(3, 3);
+            items.RemoveRange(-1, 1);
+            items.RemoveAt(5);
+            items.RemoveAt(-1);
+            Assert.Equal(5, items.Count);
+            Assert.Equal(200, items.TotalHeight);
+            items.RemoveRange(1, 2);
+            items.RemoveAt(0);
+            Assert.Equal(2, items.Count);
+            Assert.Equal(80, items.TotalHeight);
+        }
+    }
+}
