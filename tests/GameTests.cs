@@ -138,7 +138,7 @@ namespace NineteenTouch.Tests
                 frmMain form = Start();
                 SetBoard(form, "112......" + "........." + ".........");
                 Tap(form, 0, 1);
-                Assert.Equal("..2.......2", Board(form).Substring(0, 9) + "." + Board(form).Substring(9));
+                Assert.Equal("..2......2", Board(form));
                 Assert.Equal(1, Turns(form));
             });
         }

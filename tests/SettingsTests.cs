@@ -11,12 +11,12 @@ namespace NineteenTouch.Tests
         {
             Settings settings = new Settings();
             settings["Sounds"] = "off";
-            settings["ip"] = "10.0.0.1";
+            settings["ip"] = "an address";
             settings.Save();
             Settings loaded = new Settings();
             loaded.Load();
             Assert.Equal("off", loaded["Sounds"]);
-            Assert.Equal("10.0.0.1", loaded["ip"]);
+            Assert.Equal("an address", loaded["ip"]);
             Assert.Null(loaded["never set"]);
         }
 
@@ -27,7 +27,7 @@ namespace NineteenTouch.Tests
             {
                 Program.HighScores = new HighScores();
                 Program.Settings = new Settings();
-                Program.Settings["ip"] = "127.0.0.1";
+                Program.Settings["ip"] = "stored";
                 frmMain form = new frmMain();
                 Assert.Equal("on", Program.Settings["Sounds"]);
                 Assert.True(SoundHelper.Enabled);
@@ -53,17 +53,17 @@ namespace NineteenTouch.Tests
                 Ui.WaitFor(() => Program.Settings["ip"] != null);
                 Assert.Equal(Util.ClientIP, Program.Settings["ip"]);
 
-                Program.Settings["ip"] = "10.0.0.2";
+                Program.Settings["ip"] = "kept";
                 bool answered = false;
                 EventHandler<IpUpdatedEventArgs> handler = (sender, e) => answered = true;
                 Util.IpUpdated += handler;
                 Util.RequestIp(4);
                 Ui.WaitFor(() => answered);
                 Util.IpUpdated -= handler;
-                Assert.Equal("10.0.0.2", Program.Settings["ip"]);
+                Assert.Equal("kept", Program.Settings["ip"]);
 
                 new frmMain();
-                Assert.Equal("10.0.0.2", Util.ClientIP);
+                Assert.Equal("kept", Util.ClientIP);
             });
         }
     }
