@@ -19,7 +19,7 @@ namespace NineteenTouch.Tests
                     shown = string.Join(" ", top.Controls.Cast<Control>().Select(c => c.Text));
                     GameTests.MenuItem(top, "Back").PerformClick();
                 });
-                Assert.Contains("19touch", shown);
+                Assert.Contains(form.Text, shown);
                 Assert.Contains(typeof(frmMain).Assembly.GetName().Version.ToString(2), shown);
             });
         }

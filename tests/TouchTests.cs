@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Xunit;
@@ -91,6 +92,37 @@ namespace NineteenTouch.Tests
                 root.Items[0].Items.Add(new MenuTouchItem("child"));
                 Ui.Touch(host, 10, 20, 10, 20);
                 Ui.WaitFor(() => host.DisplayItem == root.Items[0]);
+            });
+        }
+
+        [Fact]
+        public void ContentPastTheBottomEdgeComesBackToItAndStays()
+        {
+            Ui.Run(delegate
+            {
+                MenuTouchItem root;
+                TouchHost host = Show(out root);
+                Action<int> rests = delegate(int scroll)
+                {
+                    Ui.WaitFor(() => host.Scroll == scroll);
+                    DateTime until = DateTime.Now.AddMilliseconds(300);
+                    Ui.WaitFor(() => DateTime.Now > until);
+                    Assert.Equal(scroll, host.Scroll);
+                };
+                // Under Down gravity, the three rows dragged down come back to rest on the bottom.
+                host.GravityDirection = GravityDirection.Down;
+                Ui.Call(host, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 10, 20, 0));
+                Ui.Call(host, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 1, 10, 275, 0));
+                Ui.Call(host, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 10, 275, 0));
+                rests(300 - 120);
+                // SlideDown on thirteen rows, 520 px, stops with the last row on the bottom edge.
+                host = Show(out root);
+                for (int i = 3; i < 13; i++)
+                    root.Items.Add(new MenuTouchItem());
+                host.Refresh();
+                host.SlideDown();
+                rests(300 - 520);
+                Assert.True(host.AtBottom);
             });
         }
 

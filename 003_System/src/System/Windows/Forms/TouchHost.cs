@@ -260,7 +260,7 @@ namespace System.Windows.Forms
                 {
                     a = -(-Scroll + Height - maxScroll) / 10;
                     if (a > -10) a = -10;
-                    if ((-Scroll - maxScroll + Height) < -a == false)
+                    if ((-Scroll - maxScroll + Height) > -a == false)
                     {
                         Scroll = -maxScroll + Height;
                         a = 0;
@@ -291,7 +291,7 @@ namespace System.Windows.Forms
                     {
                         a = -(-Scroll + Height - maxScroll) / 10;
                         if (a > -10) a = -10;
-                        if ((-Scroll - maxScroll + Height) < -a == false)
+                        if ((-Scroll - maxScroll + Height) > -a == false)
                         {
                             Scroll = -maxScroll + Height;
                             a = 0;
