@@ -31,6 +31,15 @@ namespace NineteenTouch.Tests
         {
             Ui.Run(delegate
             {
+                // A host shown before it has anything to display lives through its timer and a
+                // touch.
+                Form bare = new Form();
+                TouchHost empty = new TouchHost();
+                bare.Controls.Add(empty);
+                bare.Show();
+                DateTime until = DateTime.Now.AddMilliseconds(100);
+                Ui.WaitFor(() => DateTime.Now > until);
+                Ui.Touch(empty, 10, 10, 10, 10);
                 MenuTouchItem root;
                 TouchHost host = Show(out root);
                 int index = -1;
@@ -40,6 +49,24 @@ namespace NineteenTouch.Tests
                 Ui.Touch(host, 10, 60, 10, 60);
                 Assert.Equal(1, index);
                 Assert.Equal(MouseButtons.Left, button);
+                // A drag that starts on an item leaves nothing for a later tap below the items.
+                index = -1;
+                Ui.Call(host, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 10, 20, 0));
+                Ui.Call(host, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 1, 10, 60, 0));
+                Ui.Call(host, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 10, 60, 0));
+                Ui.Touch(host, 10, 250, 10, 250);
+                Assert.Equal(-1, index);
+                // In two columns, six rows scrolled past are twelve items, the last row shows in
+                // part, and a tap takes the row from Y and the column from X.
+                host.Columns = 2;
+                for (int i = 3; i < 30; i++)
+                    root.Items.Add(new MenuTouchItem());
+                host.Scroll = -270;
+                host.Refresh();
+                Assert.Equal(new System.Drawing.Rectangle(0, -30, 150, 40), root.Items[12].ClientRectangle);
+                Assert.Equal(new System.Drawing.Rectangle(150, 290, 150, 40), root.Items[29].ClientRectangle);
+                Ui.Touch(host, 200, 20, 200, 20);
+                Assert.Equal(15, index);
             });
         }
 

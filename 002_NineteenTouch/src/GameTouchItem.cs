@@ -59,11 +59,11 @@ namespace NineteenTouch
                 if (itemWidth != 53)
                     iconDefault[i] = Resize(iconDefault[i], itemWidth);
             }
-            // Here index 0 comes from "selected0" and stays at resource size.
+            // Here index 0 comes from "selected0".
             for (int i = 0; i < 10; i++)
             {
                 iconSelected[i] = (Image)Properties.Resources.ResourceManager.GetObject("selected" + i);
-                if (itemWidth != 53 && i > 0)
+                if (itemWidth != 53)
                     iconSelected[i] = Resize(iconSelected[i], itemWidth);
             }
         }

@@ -263,9 +263,10 @@ namespace NineteenTouch {
             if (_touchHost1.DisplayItem != _board)
                 return;
             // Any tap clears hint highlighting and the cached hint list, because a move may shift
-            // indices.
+            // indices. A list that the move rebuilds starts again from its first pair.
             ShowSolution(-1);
             _solutions.Clear();
+            _solutionIndex = -1;
             if (_previousIndex == -1) {
                 GameTouchItem item = _touchHost1.DisplayItem.Items[e.ItemIndex] as GameTouchItem;
                 // Cleared cells (-1) cannot start a selection.

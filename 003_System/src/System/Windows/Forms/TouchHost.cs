@@ -82,12 +82,12 @@ namespace System.Windows.Forms
             {
 
                 // Scroll lives on the displayed collection: 0 is the top, and negative values move
-                // the content up. The setter needs a DisplayItem.
+                // the content up. With no DisplayItem, it reads 0 and setting it does nothing.
                 if (DisplayItem != null && DisplayItem.Items != null) return DisplayItem.Items.Scroll;
                 return 0;
             }
             set {
-                DisplayItem.Items.Scroll = value;
+                if (DisplayItem != null && DisplayItem.Items != null) DisplayItem.Items.Scroll = value;
             }
         }
 
@@ -344,11 +344,12 @@ namespace System.Windows.Forms
                     y = scroll;
                     // With fixed height, every row takes the first item's scaled height, which
                     // must be at least 1 px. With one column, 60 px rows, scroll -300 and a 400 px
-                    // host, items 5 to 12 are laid out starting at y 0.
+                    // host, items 5 to 12 are laid out starting at y 0; with two columns, items 10
+                    // to 25.
                     int heights = (int)(touchItem.Items[0].Height * dpiFactor);
-                    touchItem.Items.FirstVisibleItem = (-scroll / (heights * columns));
-                    touchItem.Items.LastVisibleItem = ((-scroll / (heights * columns) + Height / (heights * columns)) + 1)*
-                        columns;
+                    touchItem.Items.FirstVisibleItem = (-scroll / heights) * columns;
+                    touchItem.Items.LastVisibleItem = ((-scroll / heights + Height / heights) + 2)*
+                        columns - 1;
 
                     if (touchItem.Items.LastVisibleItem >= touchItem.Items.Count)
                         touchItem.Items.LastVisibleItem = touchItem.Items.Count - 1;
@@ -357,7 +358,7 @@ namespace System.Windows.Forms
                     // 0.
                     if (touchItem.Items.FirstVisibleItem < 0) touchItem.Items.FirstVisibleItem = 0;
                      
-                    y += heights * touchItem.Items.FirstVisibleItem;
+                    y += heights * (touchItem.Items.FirstVisibleItem / columns);
                     for (int i = touchItem.Items.FirstVisibleItem; i <= touchItem.Items.LastVisibleItem; ++i)
                     {
                         TouchItem item = touchItem.Items[i];
@@ -481,11 +482,14 @@ namespace System.Windows.Forms
                 }
                 else if (titem != null && titem.Items != null && !string.IsNullOrEmpty(titem.Items.EmptyText))
                 {
-                    StringFormat fmt = new StringFormat();
-                    fmt.Alignment = StringAlignment.Center;
-                    RectangleF client = this.ClientRectangle;
-                    g.DrawString(titem.Items.EmptyText, new Font("Tahoma", 16, FontStyle.Regular),
-                        new SolidBrush(Color.Black), client, fmt);
+                    using (StringFormat fmt = new StringFormat())
+                    using (Font font = new Font("Tahoma", 16, FontStyle.Regular))
+                    using (SolidBrush brush = new SolidBrush(Color.Black))
+                    {
+                        fmt.Alignment = StringAlignment.Center;
+                        RectangleF client = this.ClientRectangle;
+                        g.DrawString(titem.Items.EmptyText, font, brush, client, fmt);
+                    }
                 }
 
                 if (titem != null && titem.Items != null && titem.Items.DrawBottomMessagesInformer)
@@ -497,7 +501,8 @@ namespace System.Windows.Forms
                         // content lies below.
                         client.Y = client.Height - (int)(2 * this.DpiFactor);
                         client.Height = (int)(2 * this.DpiFactor);
-                        g.FillRectangle(new SolidBrush(Color.Orange), client);
+                        using (SolidBrush brush = new SolidBrush(Color.Orange))
+                            g.FillRectangle(brush, client);
                     }
                 }
             }
@@ -564,8 +569,7 @@ namespace System.Windows.Forms
             touchAndHoldTimer.Enabled = true;
             mouseDown = true;
             touchPoint = new Point(e.X, e.Y);
-            // Mouse down needs a DisplayItem.
-            scrollY = DisplayItem.Items.Scroll;
+            scrollY = Scroll;
             scrolling = false;
             //If is there any displayed items?
             if (displayItem != null && displayItem.Items != null)
@@ -573,12 +577,13 @@ namespace System.Windows.Forms
                 //Is the touch items collection's height fixed?
                 if (displayItem.Items.IsHeightFixed)
                 {
-                    // The fixed-height hit test uses only Y. With scroll -100, a 40 px row and a
-                    // touch at y 150, (150 + 100) / 40 selects item 6.
+                    // The fixed-height hit test takes the row from Y and the column from X. With
+                    // scroll -100, a 40 px row, one column and a touch at y 150, (150 + 100) / 40
+                    // selects item 6.
                     if (displayItem.Items.Count > 0)
                     {
                         //Recieve the index by the click
-                        int nIndex = (e.Y - scrollY) / (int)(displayItem.Items[0].Height * DpiFactor);
+                        int nIndex = (e.Y - scrollY) / (int)(displayItem.Items[0].Height * DpiFactor) * columns + e.X / itemWidth;
                         //Prevent errors: do not select an item out of range
                         if (nIndex < displayItem.Items.Count && nIndex >= 0)
                         {
@@ -654,7 +659,8 @@ namespace System.Windows.Forms
                 if (!scrolling && Math.Abs(touchPoint.Y - e.Y) < 10 * DpiFactor) return;
                 touchAndHoldTimer.Enabled = false;
                 scrolling = true;
-                DisplayItem.Items.SelectedIndex = -1;
+                if (displayItem != null && displayItem.Items != null) DisplayItem.Items.SelectedIndex = -1;
+                selectedItem = null;
 
                 // The content follows the finger from the scroll recorded at touch-down.
                 Scroll = scrollY + e.Y - touchPoint.Y;
