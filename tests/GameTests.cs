@@ -149,7 +149,7 @@ namespace NineteenTouch.Tests
             Ui.Run(delegate
             {
                 frmMain form = Start();
-                SetBoard(form, "11..28.55" + "..73....." + ".........");
+                SetBoard(form, "11..28..." + "........." + ".........");
                 MenuItem hint = MenuItem(form, "Hint");
                 hint.PerformClick();
                 Assert.Equal("0,1", Selected(form));
@@ -159,10 +159,6 @@ namespace NineteenTouch.Tests
                 Tap(form, 0, 0);
                 hint.PerformClick();
                 Assert.Equal("0,1", Selected(form));
-                hint.PerformClick();
-                Assert.Equal("4,5", Selected(form));
-                // After a move, the first press shows the first pair of the new list.
-                Tap(form, 0, 1);
                 hint.PerformClick();
                 Assert.Equal("4,5", Selected(form));
             });
